@@ -14,8 +14,7 @@ namespace ChameleonLabs.CustomControls.WccCoolButton
     }
 
     /// <summary>
-    /// A button shown as a decorated text link, a submit button or an image button, which
-    /// raises Click when it is clicked in any of them. Its properties are kept in ViewState.
+    /// A button shown as a decorated link, a submit button or an image button.
     /// </summary>
     public class WccCoolButton : Control, IPostBackEventHandler
     {
@@ -27,33 +26,13 @@ namespace ChameleonLabs.CustomControls.WccCoolButton
             set { ViewState["CoolButtonMode"] = value; }
         }
 
-        public string Text
-        {
-            get { return (string) ViewState["Text"]; }
-            set { ViewState["Text"] = value; }
-        }
-
-        public string LeftDecoration
-        {
-            get { return (string) ViewState["LeftDecoration"]; }
-            set { ViewState["LeftDecoration"] = value; }
-        }
-
-        public string RightDecoration
-        {
-            get { return (string) ViewState["RightDecoration"]; }
-            set { ViewState["RightDecoration"] = value; }
-        }
-
-        public string ImageUrl
-        {
-            get { return (string) ViewState["ImageUrl"]; }
-            set { ViewState["ImageUrl"] = value; }
-        }
+        public string Text { get { return (string) ViewState["Text"]; } set { ViewState["Text"] = value; } }
+        public string LeftDecoration { get { return (string) ViewState["LeftDecoration"]; } set { ViewState["LeftDecoration"] = value; } }
+        public string RightDecoration { get { return (string) ViewState["RightDecoration"]; } set { ViewState["RightDecoration"] = value; } }
+        public string ImageUrl { get { return (string) ViewState["ImageUrl"]; } set { ViewState["ImageUrl"] = value; } }
 
         /// <summary>
-        /// A submit button posts its own name, which the page raises by itself; an image
-        /// button posts only its name with .x and .y.
+        /// An image button posts its name with .x and .y, which the page does not look for.
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
