@@ -92,6 +92,7 @@ namespace CoolButtonDemo.Tests
         public void APostbackThatClicksNothingKeepsTheImageLookAndTheLabel()
         {
             Open(4);
+            Assert.Contains("type=\"image\"", Button);
             string button = Button, label = Label;
             Post();
             Assert.Equal(button, Button);
