@@ -97,9 +97,9 @@ namespace CoolButtonDemo
             }
             lblCurrentButtonStatus.Text = "The CoolButton Mode is: " + WccCoolButton1.CoolButtonMode;
             // The mode stored is the one for the next click, so each click shows the look picked
-            // on the previous click. 3 is IMAGE_NORMAL, the highest value; past it the cycle wraps
-            // to 0, e.g. 3 + 1 = 4 goes back to TEXT_NORMAL_DECORATION.
-            if (Convert.ToInt32(eButtonMode) +1 > 3)
+            // on the previous click. IMAGE_NORMAL is the highest value; past it the cycle wraps
+            // to TEXT_NORMAL_DECORATION.
+            if (Convert.ToInt32(eButtonMode) +1 > (int) ButtonMode.IMAGE_NORMAL)
             {
                 eButtonMode = ButtonMode.TEXT_NORMAL_DECORATION;
             }
